@@ -250,9 +250,7 @@ namespace ZeroByteHandler
                 catch (Exception)
                 {
                     Console.WriteLine("Syntax error. You need to specify a directory after the /M switch.");
-                    // This returns from Main instead of calling Environment.Exit, so the process
-                    // ends with exit code 0.
-                    return;
+                    Environment.Exit(-1);
                 }
             }
 
