@@ -92,9 +92,8 @@ run "$tmp" "" "$src" /D /Q
 ok "/D /Q deletes every empty file and keeps the rest" eval '[ ! -e "$src/a" ] && [ ! -e "$src/b" ] && [ -s "$src/c" ]'
 src=$(fresh)
 run "$tmp" 'y\nn\n' "$src" /D
-first=$(grep -o 'Delete file [ab]' "$out" | head -1 | cut -c13)
-second=$(grep -o 'Delete file [ab]' "$out" | sed -n 2p | cut -c13)
-ok "/D asks for each file and deletes only on y" eval '[ -n "$first" ] && [ -n "$second" ] && [ ! -e "$src/$first" ] && [ -e "$src/$second" ] && [ -s "$src/c" ]'
+mapfile -t asked < <(grep -o 'Delete file [ab]' "$out" | cut -c13)
+ok "/D asks for each file and deletes only on y" eval '[ ${#asked[@]} -eq 2 ] && [ ! -e "$src/${asked[0]}" ] && [ -e "$src/${asked[1]}" ] && [ -s "$src/c" ]'
 
 # move
 src=$(fresh)
