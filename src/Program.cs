@@ -298,7 +298,7 @@ namespace ZeroByteHandler
                     // be excluded from being moved/deleted/logged
                     // when it's in the source directory
                     // so we don't show it as a zero-byte file found
-                    szStrToExcludeFromExportFile = Path.GetFileName(szFile);
+                    szStrToExcludeFromExportFile = Path.GetFullPath(szFile);
 
 
                     // Write header to exported file
@@ -358,7 +358,7 @@ namespace ZeroByteHandler
                     // be excluded from being moved/deleted/logged
                     // when it's in the source directory
                     // so we don't show it as a zero-byte file found
-                    szLogFileName = Path.GetFileName(szLogFile);
+                    szLogFileName = Path.GetFullPath(szLogFile);
 
                     // Write header to log file
                     oLogFile.WriteLine("ZeroByteHandler v1.0 - Handles zero-byte files");
@@ -396,13 +396,13 @@ namespace ZeroByteHandler
             {
                 // The export and log writers buffer their output until Close, so either file can
                 // still show length 0 on disk during the scan if it sits in the source directory.
-                // The exclusion below matches by name only. With "/E D:\out\list.txt", a list.txt
-                // in the source directory is skipped too.
+                // The exclusion below matches the full path, so only the export or log file itself
+                // is skipped.
                 if (f.Length == 0)
                 {
                     // We should not include exported file or logged file
                     // if the files are in the source directory
-                    if ((!f.Name.Equals(szLogFileName)) && (!f.Name.Equals(szStrToExcludeFromExportFile)))
+                    if ((!f.FullName.Equals(szLogFileName)) && (!f.FullName.Equals(szStrToExcludeFromExportFile)))
                     {
                         // Set this to true so we know that we found zero byte files
                         // and can return appropriate messages to the user
@@ -639,7 +639,7 @@ namespace ZeroByteHandler
                 oFile.Close();
             }
 
-            // Files skipped by the export/log name rule do not count. A run whose only empty file
+            // Files skipped by the export/log rule do not count. A run whose only empty file
             // is its own output file therefore reports none found.
             if (!boolZeroBytesFilesExist)
             {
