@@ -479,7 +479,7 @@ namespace ZeroByteHandler
                                     }
                                     // Only "Y" or "y" counts as yes. Any other reply, including an
                                     // empty line or "yes", is treated as no.
-                                    szUserEnteredValue = Console.ReadLine();
+                                    szUserEnteredValue = Console.ReadLine() ?? "";
 
                                     if (szUserEnteredValue.ToUpper().Equals("Y"))
                                     {
@@ -559,7 +559,7 @@ namespace ZeroByteHandler
                                 {
                                     oLogFile.WriteLine("-->Delete file {0} (Y/N)? ", f.Name);
                                 }
-                                szUserEnteredValue = Console.ReadLine();
+                                szUserEnteredValue = Console.ReadLine() ?? "";
 
                                 // Same reply rule as the overwrite prompt: only "Y" or "y"
                                 // deletes.
