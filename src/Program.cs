@@ -466,6 +466,11 @@ namespace ZeroByteHandler
                                         if (boolLogFile == true)
                                         {
                                             oLogFile.WriteLine("Error overwriting existing file.");
+                                            oLogFile.Close();
+                                        }
+                                        if (boolExportFile == true)
+                                        {
+                                            oFile.Close();
                                         }
                                         Environment.Exit(-1);
                                     }
@@ -484,7 +489,24 @@ namespace ZeroByteHandler
                                     if (szUserEnteredValue.ToUpper().Equals("Y"))
                                     {
                                         // Deleting already-existing file
-                                        System.IO.File.Delete(szDestinationFileName);
+                                        try
+                                        {
+                                            System.IO.File.Delete(szDestinationFileName);
+                                        }
+                                        catch (Exception)
+                                        {
+                                            Console.WriteLine("Error overwriting existing file.");
+                                            if (boolLogFile == true)
+                                            {
+                                                oLogFile.WriteLine("Error overwriting existing file.");
+                                                oLogFile.Close();
+                                            }
+                                            if (boolExportFile == true)
+                                            {
+                                                oFile.Close();
+                                            }
+                                            Environment.Exit(-1);
+                                        }
                                         if (boolLogFile == true)
                                         {
                                             oLogFile.WriteLine("-->User input: Y");
@@ -509,7 +531,24 @@ namespace ZeroByteHandler
 
                             // File.Move fails if the destination exists. Every path that reaches
                             // here has already removed any existing file there.
-                            System.IO.File.Move(f.FullName, szDestinationFileName);
+                            try
+                            {
+                                System.IO.File.Move(f.FullName, szDestinationFileName);
+                            }
+                            catch (Exception)
+                            {
+                                Console.WriteLine("Cannot move file {0}", f.Name);
+                                if (boolLogFile == true)
+                                {
+                                    oLogFile.WriteLine("Cannot move file {0}", f.Name);
+                                    oLogFile.Close();
+                                }
+                                if (boolExportFile == true)
+                                {
+                                    oFile.Close();
+                                }
+                                Environment.Exit(-1);
+                            }
                             Console.WriteLine("-->Moving zero-byte file {0} to {1}", f.Name, szDirectory);
 
                             if (boolLogFile == true)
@@ -548,6 +587,11 @@ namespace ZeroByteHandler
                                     if (boolLogFile == true)
                                     {
                                         oLogFile.WriteLine("Cannot delete file {0}", f.Name);
+                                        oLogFile.Close();
+                                    }
+                                    if (boolExportFile == true)
+                                    {
+                                        oFile.Close();
                                     }
                                     Environment.Exit(-1);
                                 }
@@ -587,6 +631,11 @@ namespace ZeroByteHandler
                                         if (boolLogFile == true)
                                         {
                                             oLogFile.WriteLine("Cannot delete file {0}", f.Name);
+                                            oLogFile.Close();
+                                        }
+                                        if (boolExportFile == true)
+                                        {
+                                            oFile.Close();
                                         }
                                         Environment.Exit(-1);
                                     }
