@@ -59,7 +59,7 @@ namespace ZeroByteHandler
             else
             {
                 // "/?" is recognised as help only in first position.
-                if (args.GetValue(0).ToString().Equals("/?"))
+                if (args[0].Equals("/?"))
                 {
                     Console.WriteLine();
                     Console.WriteLine("ZeroByteHandler allows the user to handle zero-byte files either by deleting them, or moving them, or just storing them into a text file.");
@@ -89,7 +89,7 @@ namespace ZeroByteHandler
 
                 // No switch is being used, therefore initial value
                 // should be source directory
-                userEnteredValue = args.GetValue(0).ToString();
+                userEnteredValue = args[0];
 
                 // Switch matching is exact and case-sensitive throughout, so "/d" is not a switch
                 // and here would be taken as the source directory.
@@ -107,7 +107,7 @@ namespace ZeroByteHandler
                 }
                 else
                 {
-                    SourceDirectory = args.GetValue(0).ToString();
+                    SourceDirectory = args[0];
 
                     // If specified source directory does not exist, exit
                     if (!Directory.Exists(SourceDirectory))
@@ -124,7 +124,7 @@ namespace ZeroByteHandler
                         // Only the second argument is checked here. Later unknown arguments match
                         // no case in the loop below and are ignored, unless they sit right after
                         // /E, /M or /L, where they are read as that switch's value.
-                        userEnteredValue = args.GetValue(1).ToString();
+                        userEnteredValue = args[1];
 
                         if ((!userEnteredValue.Equals("/D")) &&
                             (!userEnteredValue.Equals("/Q")) &&
@@ -159,7 +159,7 @@ namespace ZeroByteHandler
             {
                 string szTemp;
 
-                szTemp = args.GetValue(loopcounter).ToString();
+                szTemp = args[loopcounter];
 
                 switch (szTemp)
                 {
@@ -220,10 +220,10 @@ namespace ZeroByteHandler
 
                 try
                 {
-                    // The value is the argument right after /M. If /M is last, GetValue throws
+                    // The value is the argument right after /M. If /M is last, reading args throws
                     // IndexOutOfRangeException, which is caught below. For example, "C:\T /M" has
                     // two arguments and asks for index 2.
-                    szDirectory = args.GetValue(iMoveFileSwitchPos + 1).ToString();
+                    szDirectory = args[iMoveFileSwitchPos + 1];
 
                     // A switch in the value position means the directory was left out, as in "C:\T
                     // /M /Q".
@@ -276,7 +276,7 @@ namespace ZeroByteHandler
                 // an existing file of that name.
                 try
                 {
-                    szFile = args.GetValue(iExportFileSwitchPos + 1).ToString();
+                    szFile = args[iExportFileSwitchPos + 1];
 
                     if ((szFile.Equals("/D")) ||
                         (szFile.Equals("/Q")) ||
@@ -336,7 +336,7 @@ namespace ZeroByteHandler
                 {
                     // Same rules as /E: the value is the next argument, and an existing log file
                     // is overwritten rather than appended to.
-                    szLogFile = args.GetValue(iLogFileSwitchPos + 1).ToString();
+                    szLogFile = args[iLogFileSwitchPos + 1];
 
                     if ((szLogFile.Equals("/D")) ||
                         (szLogFile.Equals("/Q")) ||
