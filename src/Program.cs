@@ -157,11 +157,7 @@ namespace ZeroByteHandler
             // Get user's desired preferences
             for (int loopcounter = 0; loopcounter < args.Length; loopcounter++)
             {
-                string szTemp;
-
-                szTemp = args[loopcounter];
-
-                switch (szTemp)
+                switch (args[loopcounter])
                 {
                     case "/D":
                         {
